@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// Options controls toggle.
+public class OptionsControlsToggle : MenuControl
+{
+    public GUIStyle TiltStyle;
+    public Rect TiltPosition;
+    public GUIStyle TouchStyle;
+    public Rect TouchPosition;
+
+    public override void Draw()
+    {
+        bool tilt = GameInfo.Instance.ControlType == PlayerControlType.Tilt;
+        bool touch = GameInfo.Instance.ControlType == PlayerControlType.Touch;
+
+        // A toggle acts only when switched on. Clicking the selected one does nothing, so one
+        // control type is always chosen.
+        bool t1 = GUI.Toggle(TiltPosition, tilt, string.Empty, TiltStyle);
+
+        if (!tilt && t1)
+        {
+            GameInfo.Instance.ControlType = PlayerControlType.Tilt;
+        }
+
+        bool t2 = GUI.Toggle(TouchPosition, touch, string.Empty, TouchStyle);
+
+        if (!touch && t2)
+        {
+            GameInfo.Instance.ControlType = PlayerControlType.Touch;
+        }
+    }
+}
