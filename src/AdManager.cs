@@ -57,18 +57,39 @@ public class AdManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		// The interstitial queued by the last scene shows once.
+		if (interstitialShowOnStart || showInterstitial)
+		{
+			showInterstitial = false;
+			DisplayInterstitial();
+		}
 	}
 
 	public void ShowBanner () {
-		
+		if (!bannerEnabled || bannerShown)
+			return;
+#if UNITY_IOS
+		AdNetwork.ShowBanner(iosBannerUnitId, bannerType, bannerLocation);
+#else
+		AdNetwork.ShowBanner(androidBannerUnitId, bannerType, bannerLocation);
+#endif
+		bannerShown = true;
 	}
 
 	public void HideBanner () {
-
+		if (!bannerShown)
+			return;
+		AdNetwork.HideBanner();
+		bannerShown = false;
 	}
 
 	public void DisplayInterstitial () {
-
+		if (!interstitialEnabled)
+			return;
+#if UNITY_IOS
+		AdNetwork.ShowInterstitial(iosInterstitialUnitId);
+#else
+		AdNetwork.ShowInterstitial(androidInterstitialUnitId);
+#endif
 	}
 }

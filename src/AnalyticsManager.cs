@@ -32,19 +32,23 @@ public class AnalyticsManager : MonoBehaviour {
 	/// </summary>
 	private void NewEvent (string s)
 	{
+		if (!disable) googleAnalytics.LogEvent(s, null, 0);
 	}
 
 	private void NewEvent (string s, int n)
 	{
+		if (!disable) googleAnalytics.LogEvent(s, null, n);
 	}
 
 	private void NewEvent (string s, float n)
 	{
+		if (!disable) googleAnalytics.LogEvent(s, null, n);
 	}
 
 		
 	private void NewEvent (string s, string n)
 	{
+		if (!disable) googleAnalytics.LogEvent(s, n, 0);
 	}
 
 

@@ -19,6 +19,18 @@ public class AndroidNativeBackButton : MonoBehaviour
 		ExitActive = false;	
 	}
 	
+	void Update ()
+	{
+		// The back key returns from the exit screen, else opens it.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			if (ExitActive)
+				GoBack();
+			else
+				ShowExit();
+		}
+	}
+	
 	public void GoBack()
 	{
 		ExitActive = false;

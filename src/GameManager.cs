@@ -213,6 +213,7 @@ public class GameManager : MonoBehaviour {
 		// Sent in thousands of units: 2600 rounds to 3.
 		Kiz10ApiManager.I.SubmitScore(Kiz10ApiManager.Stat.TRAVEL, Mathf.RoundToInt(Distance / 1000));
         Kiz10ApiManager.I.SubmitScore(Kiz10ApiManager.Stat.OPPOSITE, Mathf.RoundToInt(Opposite));
+        UpdateAchievements();
 
         AdManager.showInterstitial = true;
 		AdManager.Instance.HideBanner();
