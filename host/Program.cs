@@ -32,12 +32,11 @@ public static class Program
             {
                 continue;
             }
-            else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+            else if (words[0] == "wait" && words.Length == 2 && Number(words[1], out x))
             {
                 Engine.Run(x);
             }
-            else if (words[0] == "click" && words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
-                && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+            else if (words[0] == "click" && words.Length == 3 && Number(words[1], out x) && Number(words[2], out y))
             {
                 Engine.Click(x, y);
             }
@@ -52,10 +51,10 @@ public static class Program
             {
                 Engine.Press(KeyCode.Escape);
             }
-            else if (words[0] == "drive" && words.Length > 1 && Car.PlayerInstance != null && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+            else if (words[0] == "drive" && words.Length > 1 && Car.PlayerInstance != null && Number(words[1], out x))
             {
                 // The first commit holds no player controls, so the velocity is set directly.
-                float.TryParse(words.Length > 2 ? words[2] : "0", NumberStyles.Float, CultureInfo.InvariantCulture, out y);
+                Number(words.Length > 2 ? words[2] : "0", out y);
                 Car.PlayerInstance.rigidbody.velocity = new Vector3(y, 0, x);
                 Engine.Frame();
             }
@@ -75,6 +74,11 @@ public static class Program
             }
             Print();
         }
+    }
+
+    static bool Number(string text, out float value)
+    {
+        return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
     static void Print()

@@ -26,6 +26,16 @@ namespace UnityEngine
             get { return Mathf.Sqrt(Dot(this, this)); }
         }
 
+        public static Vector3 Min(Vector3 a, Vector3 b)
+        {
+            return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
+        }
+
+        public static Vector3 Max(Vector3 a, Vector3 b)
+        {
+            return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
+        }
+
         public static float Dot(Vector3 a, Vector3 b)
         {
             return a.x * b.x + a.y * b.y + a.z * b.z;
@@ -246,11 +256,9 @@ namespace UnityEngine
         public static RaycastHit[] CapsuleCastAll(Vector3 point1, Vector3 point2, float radius, Vector3 direction, float maxDistance, int layerMask)
         {
             var r = new Vector3(radius, radius, radius);
-            var start = Bounds.FromMinMax(new Vector3(Math.Min(point1.x, point2.x), Math.Min(point1.y, point2.y), Math.Min(point1.z, point2.z)) - r,
-                new Vector3(Math.Max(point1.x, point2.x), Math.Max(point1.y, point2.y), Math.Max(point1.z, point2.z)) + r);
+            var start = Bounds.FromMinMax(Vector3.Min(point1, point2) - r, Vector3.Max(point1, point2) + r);
             var end = new Bounds(start.center + direction * maxDistance, start.extents * 2);
-            var swept = Bounds.FromMinMax(new Vector3(Math.Min(start.min.x, end.min.x), Math.Min(start.min.y, end.min.y), Math.Min(start.min.z, end.min.z)),
-                new Vector3(Math.Max(start.max.x, end.max.x), Math.Max(start.max.y, end.max.y), Math.Max(start.max.z, end.max.z)));
+            var swept = Bounds.FromMinMax(Vector3.Min(start.min, end.min), Vector3.Max(start.max, end.max));
             return Engine.Components<Collider>()
                 .Where(c => (layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.Intersects(swept) && !c.bounds.Intersects(start))
                 .Select(c => new RaycastHit { collider = c, transform = c.body })
