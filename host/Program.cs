@@ -67,11 +67,6 @@ public static class Program
                 Console.WriteLine(Help);
                 continue;
             }
-            // The frame that took a click or key drew the screen it left; the next one draws the new.
-            if (words[0] == "click" || words[0] == "back")
-            {
-                Engine.Frame();
-            }
             Print();
         }
     }

@@ -128,12 +128,10 @@ public class MenuTests
         Assert.Equal("Options", Play.ActiveScreen);
 
         Engine.Press(KeyCode.Escape);
-        Engine.Frame();
         Play.Click("Back");
         Assert.Equal("Options", Play.ActiveScreen);
 
         Engine.Press(KeyCode.Escape);
-        Engine.Frame();
         Play.Click("Exit");
         Assert.True(Engine.Quitting);
         // No screen method ran, so the last screen logged on quit is empty.
@@ -147,7 +145,6 @@ public class MenuTests
         Menu.Instance.Activate("Store");
         Engine.Frame();
         Engine.Click(640, 495);
-        Engine.Frame();
         Assert.True(Menu.Instance.Loading);
         Assert.True(Play.Drew("Purchasing..."));
         Assert.False(Play.Drew("15,000 coins"));
@@ -211,7 +208,6 @@ public class MenuTests
         AnalyticsManager.Instance.disable = true;
         Engine.Frame();
         Engine.Press(KeyCode.Escape);
-        Engine.Frame();
         Play.Click("Exit");
         Assert.Empty(AnalyticsManager.Instance.googleAnalytics.Events);
     }

@@ -61,13 +61,9 @@ static class Play
         return Engine.Drawn.First(d => d.Text == text).Rect;
     }
 
-    /// <summary>
-    /// Clicks as the host does: the next frame draws the screen that the click led to.
-    /// </summary>
     public static void Click(string text)
     {
         Assert.True(Engine.Click(text), "nothing drawn to click: " + text);
-        Engine.Frame();
     }
 
     public static void Drive(float forward, float sideways = 0)

@@ -79,7 +79,6 @@ public class RaceTests
         // In a race the back key pauses.
         Engine.Press(KeyCode.Escape);
         Assert.True(GameManager.Instance.Paused);
-        Engine.Frame();
         Play.Click("Restart");
         Assert.True(GameManager.Instance.RemainingTime > 59);
         Assert.Equal(1, Time.timeScale);

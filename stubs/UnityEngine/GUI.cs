@@ -37,7 +37,7 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture2D image, ScaleMode scaleMode)
         {
-            Engine.Draw("Texture", image.name, position);
+            DrawTexture(position, image);
         }
     }
 

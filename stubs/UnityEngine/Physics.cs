@@ -203,9 +203,10 @@ namespace UnityEngine
             {
                 for (var t = transform; t != null; t = t.parent)
                 {
-                    if (t.GetComponent<Rigidbody>() != null)
+                    var rigidbody = t.GetComponent<Rigidbody>();
+                    if (rigidbody != null)
                     {
-                        return t.GetComponent<Rigidbody>();
+                        return rigidbody;
                     }
                 }
                 return null;
@@ -214,7 +215,11 @@ namespace UnityEngine
 
         internal Transform body
         {
-            get { return attachedRigidbody != null ? attachedRigidbody.transform : transform; }
+            get
+            {
+                var rigidbody = attachedRigidbody;
+                return rigidbody != null ? rigidbody.transform : transform;
+            }
         }
     }
 
