@@ -33,7 +33,8 @@ public class GoSplineQuadraticBezierSolver : AbstractGoSplineSolver
 
 			float g = 1f / 4f / a;
 			float h = d / ( 8f * Mathf.Pow( a, 3f / 2f ) );
-			return g * ( e * Mathf.Sqrt( f ) - b * Mathf.Sqrt( c ) ) + h * ( Mathf.Log( 2f * Mathf.Sqrt( a * f ) + e ) - Mathf.Log( 2f * Mathf.Sqrt( a * c ) + b ) );
+			// Collinear nodes give d = 0, so the logarithm term drops out; its logarithms may then be of zero.
+			return g * ( e * Mathf.Sqrt( f ) - b * Mathf.Sqrt( c ) ) + ( d == 0f ? 0f : h * ( Mathf.Log( 2f * Mathf.Sqrt( a * f ) + e ) - Mathf.Log( 2f * Mathf.Sqrt( a * c ) + b ) ) );
 		}
 		else
 		{
