@@ -66,8 +66,8 @@ public class GameManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// -1 is SleepTimeout.NeverSleep and keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
         if (GameOver)
