@@ -7,8 +7,8 @@ public class IngameTimeLabel : MenuControl
     public Rect Position;
     public string Suffix;
 
-    float tf = 0.0f;
-    float lt = 0.0f;
+    float blinkTime = 0.0f;
+    float nextBlink = 0.0f;
     bool on = false;
 
     /// <summary>
@@ -21,16 +21,16 @@ public class IngameTimeLabel : MenuControl
     
     public override void Draw()
     {
-        float s = GameManager.Instance.RemainingTime;
+        float remaining = GameManager.Instance.RemainingTime;
 
         // At ten seconds or less the readout switches to the low style and blinks every 0.5 s.
-        if (s <= 10.0f)
+        if (remaining <= 10.0f)
         {
-            tf += Time.deltaTime;
+            blinkTime += Time.deltaTime;
 
-            if (tf > lt)
+            if (blinkTime > nextBlink)
             {
-                lt = tf + (on ? 0.5f : 0.5f);
+                nextBlink = blinkTime + (on ? 0.5f : 0.5f);
 
                 if (!on)
                 {
@@ -43,7 +43,7 @@ public class IngameTimeLabel : MenuControl
             
             if (on)
             {
-                GUI.Label(Position, s.ToString("#0.0") + Suffix, StyleLow);
+                GUI.Label(Position, remaining.ToString("#0.0") + Suffix, StyleLow);
             }
             else
             {
@@ -53,7 +53,7 @@ public class IngameTimeLabel : MenuControl
         }
         else
         {
-            GUI.Label(Position, s.ToString("#0.0") + Suffix, Style);
+            GUI.Label(Position, remaining.ToString("#0.0") + Suffix, Style);
         }
     }
 

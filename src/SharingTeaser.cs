@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class SharingTeaser : MenuLabel
 {
-    float tf = 0.0f;
-    float lt = 0.0f;
+    float blinkTime = 0.0f;
+    float nextBlink = 0.0f;
     bool on = false;
 
     bool shared;
@@ -32,13 +32,13 @@ public class SharingTeaser : MenuLabel
             return;
         }
 
-        tf += Time.deltaTime;
+        blinkTime += Time.deltaTime;
 
-        if (tf > lt)
+        if (blinkTime > nextBlink)
         {
             // The phase length is set before toggling, so the text is off for 0.5 s and on for 0.7
             // s.
-            lt = tf + (on ? 0.5f : 0.7f);
+            nextBlink = blinkTime + (on ? 0.5f : 0.7f);
 
             on = !on;
         }
