@@ -15,16 +15,16 @@ public class OptionsControlsToggle : MenuControl
 
         // A toggle acts only when switched on. Clicking the selected one does nothing, so one
         // control type is always chosen.
-        bool t1 = GUI.Toggle(TiltPosition, tilt, string.Empty, TiltStyle);
+        bool tiltChosen = GUI.Toggle(TiltPosition, tilt, string.Empty, TiltStyle);
 
-        if (!tilt && t1)
+        if (!tilt && tiltChosen)
         {
             GameInfo.Instance.ControlType = PlayerControlType.Tilt;
         }
 
-        bool t2 = GUI.Toggle(TouchPosition, touch, string.Empty, TouchStyle);
+        bool touchChosen = GUI.Toggle(TouchPosition, touch, string.Empty, TouchStyle);
 
-        if (!touch && t2)
+        if (!touch && touchChosen)
         {
             GameInfo.Instance.ControlType = PlayerControlType.Touch;
         }

@@ -11,13 +11,13 @@ public class OptionsMusicToggle : MenuControl
     public override void Draw()
     {
         // Clicks only when the value flips, then writes the value back every frame.
-        bool b = GUI.Toggle(Position, MusicManager.Instance.On, Text, Style);
+        bool on = GUI.Toggle(Position, MusicManager.Instance.On, Text, Style);
 
-        if (MusicManager.Instance.On != b)
+        if (MusicManager.Instance.On != on)
         {
             SoundManager.Instance.PlayClick();
         }
 
-        MusicManager.Instance.On = b;
+        MusicManager.Instance.On = on;
     }
 }

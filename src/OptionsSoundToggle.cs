@@ -11,13 +11,13 @@ public class OptionsSoundToggle : MenuControl
     public override void Draw()
     {
         // Clicks only when the value flips, then writes the value back every frame.
-        bool b = GUI.Toggle(Position, SoundManager.Instance.On, Text, Style);
+        bool on = GUI.Toggle(Position, SoundManager.Instance.On, Text, Style);
 
-        if (SoundManager.Instance.On != b)
+        if (SoundManager.Instance.On != on)
         {
             SoundManager.Instance.PlayClick();
         }
 
-        SoundManager.Instance.On = b;
+        SoundManager.Instance.On = on;
     }
 }
