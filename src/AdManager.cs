@@ -27,8 +27,8 @@ public class AdManager : MonoBehaviour {
 	public bool bannerEnabled;
 	public string androidBannerUnitId;
 	public string iosBannerUnitId;
-	public AdManager.AdMobBanner bannerType;
-	public AdManager.AdMobLocation bannerLocation = AdManager.AdMobLocation.TopCenter;
+	public AdMobBanner bannerType;
+	public AdMobLocation bannerLocation = AdMobLocation.TopCenter;
 	public bool interstitialEnabled = true;
 	public bool interstitialShowOnStart;
 	public string androidInterstitialUnitId;
